@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Starts at 50 seconds; nothing in this class changes these values.
+/// </summary>
+public class TimeHandler : MonoBehaviour {
+
+	public float f_Seconds = 50;
+	public float f_Munites;
+	public float f_Miliseconds;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
