@@ -123,6 +123,7 @@ public static class Levels
 		button("replay", 7, 0, root, "up", null, "replay");
 		button("rate", 7, 0, root, "rate");
 		sprite<tk2dSprite>("DepthMask", 0, -9, null);
+		particles("scene_stars");
 		final_stars();
 	}
 

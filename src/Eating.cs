@@ -64,5 +64,10 @@ public class Eating : MonoBehaviour {
 		if(ActionDownEvent!= null)
 			ActionDownEvent();
 	}
+
+	void shw_stars()
+	{
+		GameObject.Find("scene_stars").GetComponent<ParticleSystem>().Play();
+	}
 	
 }

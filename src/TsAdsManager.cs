@@ -145,8 +145,8 @@ public class TsAdsManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Each InterstitialAd shows only once, so this must be called again to load a new one after it
-	/// is shown.
+	/// Each InterstitialAd shows only once, so ShowAdmobInterstitial calls this again to load a new
+	/// one after it is shown.
 	/// </summary>
 	public static void InitializeAdmobInterstitial()
 	{
@@ -157,6 +157,7 @@ public class TsAdsManager : MonoBehaviour {
 	public static void ShowAdmobInterstitial()
 	{
 		interstitial.Show();
+		InitializeAdmobInterstitial();
 	}
 	
 	static AdRequest createAdRequest()
