@@ -61,13 +61,7 @@ public static class Host
 	public static void tap(string name)
 	{
 		GameObject o = find(name);
-		if (o == null) return;
-		Engine.frame(() =>
-		{
-			point_at(o.transform.position);
-			o.SendMessage("OnMouseDown");
-			o.SendMessage("OnMouseUp");
-		});
+		if (o != null) mouse(o, o.transform.position, "OnMouseDown", "OnMouseUp");
 	}
 
 	// Mouse down on the object, drag to the world point, mouse up.
@@ -75,9 +69,9 @@ public static class Host
 	{
 		GameObject o = find(name);
 		if (o == null) return;
-		mouse(o, "OnMouseDown", o.transform.position);
-		mouse(o, "OnMouseDrag", new Vector3(x, y, 0));
-		mouse(o, "OnMouseUp", new Vector3(x, y, 0));
+		mouse(o, o.transform.position, "OnMouseDown");
+		mouse(o, new Vector3(x, y, 0), "OnMouseDrag");
+		mouse(o, new Vector3(x, y, 0), "OnMouseUp");
 	}
 
 	// Mouse down and up on the object, with the pointer at the world point.
@@ -85,26 +79,25 @@ public static class Host
 	{
 		GameObject o = find(name);
 		if (o == null) return;
-		mouse(o, "OnMouseDown", new Vector3(x, y, 0));
-		mouse(o, "OnMouseUp", new Vector3(x, y, 0));
+		mouse(o, new Vector3(x, y, 0), "OnMouseDown");
+		mouse(o, new Vector3(x, y, 0), "OnMouseUp");
 	}
 
 	static void mouse(string name, string message)
 	{
 		GameObject o = find(name);
-		if (o != null) mouse(o, message, o.transform.position);
+		if (o != null) mouse(o, o.transform.position, message);
 	}
 
-	static void mouse(GameObject o, string message, Vector3 point)
+	// One frame whose input is the pointer at the world point and the messages to the object.
+	static void mouse(GameObject o, Vector3 point, params string[] messages)
 	{
 		Engine.frame(() =>
 		{
-			point_at(point);
-			o.SendMessage(message);
+			Input.mousePosition = Camera.main.WorldToScreenPoint(point);
+			foreach (string message in messages) o.SendMessage(message);
 		});
 	}
-
-	static void point_at(Vector3 point) { Input.mousePosition = Camera.main.WorldToScreenPoint(point); }
 
 	public static void show(string name)
 	{
