@@ -58,11 +58,7 @@ public static class Host
 	public static void release(string name) { mouse(name, "OnMouseUp"); }
 
 	// Press and release in one frame.
-	public static void tap(string name)
-	{
-		GameObject o = find(name);
-		if (o != null) mouse(o, o.transform.position, "OnMouseDown", "OnMouseUp");
-	}
+	public static void tap(string name) { mouse(name, "OnMouseDown", "OnMouseUp"); }
 
 	// Mouse down on the object, drag to the world point, mouse up.
 	public static void drag(string name, float x, float y)
@@ -83,10 +79,11 @@ public static class Host
 		mouse(o, new Vector3(x, y, 0), "OnMouseUp");
 	}
 
-	static void mouse(string name, string message)
+	// The messages to the object, with the pointer on it.
+	static void mouse(string name, params string[] messages)
 	{
 		GameObject o = find(name);
-		if (o != null) mouse(o, o.transform.position, message);
+		if (o != null) mouse(o, o.transform.position, messages);
 	}
 
 	// One frame whose input is the pointer at the world point and the messages to the object.
