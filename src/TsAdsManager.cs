@@ -189,23 +189,15 @@ public class TsAdsManager : MonoBehaviour {
 	
 	public void InitializeUnityAds()
 	{
-		string gameid = null;
-		
-		gameid = AndroidUnityIDLoc;
-		
 		if (Advertisement.isSupported) 
 		{
- 			Advertisement.Initialize(gameid);
+ 			Advertisement.Initialize(AndroidUnityIDLoc);
 
         }
 	}
 	
 	public static void ShowUnityAd()
 	{
-		string gameid = null;
-		
-		gameid = AndroidUnityIDLoc;
-		
 		 // Falls back to the AdMob interstitial when no Unity ad is ready.
 		 if(Advertisement.IsReady())
             {
