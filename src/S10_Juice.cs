@@ -1,8 +1,8 @@
 using UnityEngine;
 
 public class S10_Juice : MonoBehaviour {
-	int bananaCount;
-	float dec=3;
+	int layerCount;
+	float layerHeight=3;
 	int last;
 	void Start () {
 		// The flavour buttons stay disabled until the cone and dialog tweens finish and push
@@ -80,7 +80,7 @@ public class S10_Juice : MonoBehaviour {
 		if (num == 1) {
 			// The counter is bumped before the copy is named, so every tap makes a new "Ba" name
 			// and Update always grows the newest layer.
-			bananaCount++;
+			layerCount++;
 			GameObject.Find ("green").GetComponent<ParticleSystem>().Play();
 			// The fill flag stays set only while the button is held. tap_up clears it, and Update
 			// grows the layer only while one of the flags is set.
@@ -106,39 +106,39 @@ public class S10_Juice : MonoBehaviour {
 				// The copy is placed at z = 1 with sample9's x and y. It becomes the layer that
 				// Update grows, found again by its unique "Ba" + counter name.
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				GameManager.Instance.SortingorderFruit = false;
 				// Parenting the layer under shape1 keeps the layers grouped with the cup shape.
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			}
 			else if(GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SortingOrder == last){
 				// The new layer is copied from sample9 before its sprite is set, so sample9 itself
 				// keeps the first layer's sprite.
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				if (GameManager.Instance.btn == 1) {
-					GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("bunny1"));
+					GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("bunny1"));
 				}
 				if (GameManager.Instance.btn == 2) {
-					GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("cat1"));
+					GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("cat1"));
 				}
 				if (GameManager.Instance.btn == 3) {
-					GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("heart1"));
+					GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("heart1"));
 				}
 				if (GameManager.Instance.btn == 4) {
-					GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+bananaCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("paw1"));
+					GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find ("Ba"+layerCount).GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("paw1"));
 				}
 				// Each later layer takes one sorting order lower than the one before (199, 198,
 				// 197 and so on), so it draws behind the earlier layers. The earlier layers are
 				// shorter, so they stay visible as bands in front of the taller new layer.
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
 				last = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SortingOrder;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			}
 		}
 		if (num == 2) {
-			bananaCount++;
+			layerCount++;
 			GameObject.Find ("blue").GetComponent<ParticleSystem> ().Play ();
 			GameManager.Instance.fill2 = true;
 			if (GameManager.Instance.SortingorderFruit) {
@@ -157,32 +157,32 @@ public class S10_Juice : MonoBehaviour {
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				GameManager.Instance.SortingorderFruit = false;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			} else if (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder == last) {
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				if (GameManager.Instance.btn == 1) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny2"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny2"));
 				}
 				if (GameManager.Instance.btn == 2) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat2"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat2"));
 				}
 				if (GameManager.Instance.btn == 3) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart2"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart2"));
 				}
 				if (GameManager.Instance.btn == 4) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw2"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw2"));
 				}
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			}
 		}
 		if (num == 3) {
-			bananaCount++;
+			layerCount++;
 			GameObject.Find ("red").GetComponent<ParticleSystem>().Play();
 			GameManager.Instance.fill3 = true;
 			if (GameManager.Instance.SortingorderFruit) {
@@ -201,32 +201,32 @@ public class S10_Juice : MonoBehaviour {
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				GameManager.Instance.SortingorderFruit = false;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			} else if (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder == last) {
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				if (GameManager.Instance.btn == 1) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny3"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny3"));
 				}
 				if (GameManager.Instance.btn == 2) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat3"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat3"));
 				}
 				if (GameManager.Instance.btn == 3) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart3"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart3"));
 				}
 				if (GameManager.Instance.btn == 4) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw3"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw3"));
 				}
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			}
 		}
 		if (num == 4) {
-			bananaCount++;
+			layerCount++;
 			GameObject.Find ("pink").GetComponent<ParticleSystem>().Play();
 			GameManager.Instance.fill4 = true;
 			if (GameManager.Instance.SortingorderFruit) {
@@ -245,28 +245,28 @@ public class S10_Juice : MonoBehaviour {
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = 199;
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				GameManager.Instance.SortingorderFruit = false;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			} else if (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder == last) {
 				GameObject adupe = Instantiate (GameObject.Find ("sample9"), new Vector3 (GameObject.Find ("sample9").transform.position.x, GameObject.Find ("sample9").transform.position.y, 1), Quaternion.identity) as GameObject;
-				adupe.name = "Ba" + bananaCount;
+				adupe.name = "Ba" + layerCount;
 				if (GameManager.Instance.btn == 1) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny4"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny4"));
 				}
 				if (GameManager.Instance.btn == 2) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat4"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat4"));
 				}
 				if (GameManager.Instance.btn == 3) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart4"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart4"));
 				}
 				if (GameManager.Instance.btn == 4) {
-					GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw4"));
+					GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw4"));
 				}
 				GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().SortingOrder = last - 1;
 				last = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SortingOrder;
-				GameObject.Find ("Ba" + bananaCount).transform.parent = GameObject.Find ("shape1").transform;
+				GameObject.Find ("Ba" + layerCount).transform.parent = GameObject.Find ("shape1").transform;
 			}
 		}
 
@@ -311,19 +311,19 @@ public class S10_Juice : MonoBehaviour {
 		// only in the full-cup height.
 		if (GameManager.Instance.btn == 1) {
 			if (GameManager.Instance.fill1 || GameManager.Instance.fill2 || GameManager.Instance.fill3 || GameManager.Instance.fill4) {
-				dec = dec + 1;
-				// Layer height is the shared counter dec, which is never reset, so each new layer
-				// starts at the height the previous one reached. For example, if the first layer
+				layerHeight = layerHeight + 1;
+				// layerHeight is shared by all layers and never reset, so each new layer starts at the
+				// height the previous one reached. For example, if the first layer
 				// grows from 3 to 100, the next layer begins at 101 and keeps growing. The visible
 				// bands come from the older, shorter layers drawn in front of the newer, taller
 				// ones.
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + dec);
-				Debug.Log ("Ba" + bananaCount);
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + layerHeight);
+				Debug.Log ("Ba" + layerCount);
 				// The full-cup height differs per cup shape: 275 here, 246, 273 and 279 for the
-				// other shapes. With dec starting at 3 and rising 1 per frame while poured, this
-				// cup fills after 272 poured frames in total, however they are split across
+				// other shapes. With layerHeight starting at 3 and rising 1 per frame while poured,
+				// this cup fills after 272 poured frames in total, however they are split across
 				// layers.
-				if (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 275) {
+				if (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 275) {
 					// Clearing the flags stops further growth, so this completion block runs once
 					// per fill.
 					GameManager.Instance.fill1 = false;
@@ -351,10 +351,10 @@ public class S10_Juice : MonoBehaviour {
 
 		if (GameManager.Instance.btn == 2) {
 			if (GameManager.Instance.fill1 || GameManager.Instance.fill2 || GameManager.Instance.fill3 || GameManager.Instance.fill4) {
-				dec = dec + 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + dec);
-				Debug.Log ("Ba" + bananaCount);
-				if (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 246) {
+				layerHeight = layerHeight + 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + layerHeight);
+				Debug.Log ("Ba" + layerCount);
+				if (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 246) {
 					GameManager.Instance.fill1 = false;
 					GameManager.Instance.fill2 = false;
 					GameManager.Instance.fill3 = false;
@@ -376,10 +376,10 @@ public class S10_Juice : MonoBehaviour {
 
 		if (GameManager.Instance.btn == 3) {
 			if (GameManager.Instance.fill1 || GameManager.Instance.fill2 || GameManager.Instance.fill3 || GameManager.Instance.fill4) {
-				dec = dec + 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + dec);
-				Debug.Log ("Ba" + bananaCount);
-				if (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 273) {
+				layerHeight = layerHeight + 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + layerHeight);
+				Debug.Log ("Ba" + layerCount);
+				if (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 273) {
 					GameManager.Instance.fill1 = false;
 					GameManager.Instance.fill2 = false;
 					GameManager.Instance.fill3 = false;
@@ -401,10 +401,10 @@ public class S10_Juice : MonoBehaviour {
 
 		if (GameManager.Instance.btn == 4) {
 			if (GameManager.Instance.fill1 || GameManager.Instance.fill2 || GameManager.Instance.fill3 || GameManager.Instance.fill4) {
-				dec = dec + 1;
-				GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + dec);
-				Debug.Log ("Ba" + bananaCount);
-				if (GameObject.Find ("Ba" + bananaCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 279) {
+				layerHeight = layerHeight + 1;
+				GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions = new Vector2 (297, 0 + layerHeight);
+				Debug.Log ("Ba" + layerCount);
+				if (GameObject.Find ("Ba" + layerCount).GetComponent<tk2dTiledSprite> ().dimensions.y >= 279) {
 					GameManager.Instance.fill1 = false;
 					GameManager.Instance.fill2 = false;
 					GameManager.Instance.fill3 = false;
