@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class Levels
 {
-	// One collection for every scene, so a spriteId kept in GameManager.change means the same sprite everywhere.
+	// One collection for every scene, so a spriteId kept in GameManager.pattern means the same sprite everywhere.
 	static readonly tk2dSpriteCollectionData sprites = new tk2dSpriteCollectionData(sprite_names());
 
 	public static void register()

@@ -110,7 +110,7 @@ public bool btn2_check;
 public bool btn3_check;
 public bool btn4_check;
 
-public int change;
+public int pattern;
 
 public bool SortingorderFruit;
 

@@ -12,7 +12,7 @@ public class S10_Juice : MonoBehaviour {
 		}
 		// This restores the sprite id kept in GameManager before the btn branches below replace
 		// it.
-		GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId = GameManager.Instance.change;
+		GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId = GameManager.Instance.pattern;
 		// Setting this makes the first tap in tap take the start-of-stack branch.
 		GameManager.Instance.SortingorderFruit = true;
 		GameObject.Find("ashape").GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
@@ -24,26 +24,26 @@ public class S10_Juice : MonoBehaviour {
 			// Random.Range with ints excludes the upper bound, so this picks variant 1 to 4.
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("bunny" + Random.Range(1, 5)));
 			// The chosen sprite id is stored so that a later scene can reuse it.
-			GameManager.Instance.change = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
-			Debug.Log (GameManager.Instance.change);
+			GameManager.Instance.pattern = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
+			Debug.Log (GameManager.Instance.pattern);
 		}
 		if (GameManager.Instance.btn == 2) {
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().dimensions = new Vector2(292.5f,1);
 			GameObject.Find ("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("shape" + GameManager.Instance.btn + "2"));
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("cat" + Random.Range(1, 5)));
-			GameManager.Instance.change = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
+			GameManager.Instance.pattern = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
 		}
 		if (GameManager.Instance.btn == 3) {
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().dimensions = new Vector2(297.3f,1);
 			GameObject.Find ("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("shape" + GameManager.Instance.btn + "3"));
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("heart" + Random.Range(1, 5)));
-			GameManager.Instance.change = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
+			GameManager.Instance.pattern = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
 		}
 		if (GameManager.Instance.btn == 4) {
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().dimensions = new Vector2(297.3f,1);
 			GameObject.Find ("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("shape" + GameManager.Instance.btn + "4"));
 			GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().SetSprite (GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().Collection.GetSpriteIdByName ("paw" + Random.Range(1, 5)));
-			GameManager.Instance.change = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
+			GameManager.Instance.pattern = GameObject.Find ("sample9").GetComponent<tk2dTiledSprite> ().spriteId;
 		}
 		// The cone is parented to the scene root so it can slide in locally from x = -7 to x = 0.
 		GameObject.Find ("cone").transform.parent = GameObject.Find ("S10_Juice").transform;

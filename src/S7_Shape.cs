@@ -11,7 +11,7 @@ public class S7_Shape : MonoBehaviour
 	void Start () 
 	{
 		// Only values 1 to 4 set anything. Any other btn leaves shape1 hidden, and the sprites and
-		// GameManager.Instance.change unchanged, but the stick still moves in.
+		// GameManager.Instance.pattern unchanged, but the stick still moves in.
 		if(GameManager.Instance.btn == 1)
 		{
 			shape1.SetActive(true);
@@ -25,8 +25,8 @@ public class S7_Shape : MonoBehaviour
 			GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("bunny"+Random.Range(1,5)));
 			// Stores the sprite id actually chosen so later scenes can reuse the same random
 			// pattern.
-			GameManager.Instance.change = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
-			Debug.Log (GameManager.Instance.change);
+			GameManager.Instance.pattern = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
+			Debug.Log (GameManager.Instance.pattern);
 		}
 		if(GameManager.Instance.btn == 2)
 		{
@@ -36,7 +36,7 @@ public class S7_Shape : MonoBehaviour
 
 			GameObject.Find("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName ("shape"+GameManager.Instance.btn+"2"));
 			GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("cat"+Random.Range(1,5)));
-			GameManager.Instance.change = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
+			GameManager.Instance.pattern = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
 		}
 		if(GameManager.Instance.btn == 3)
 		{
@@ -46,7 +46,7 @@ public class S7_Shape : MonoBehaviour
 
 			GameObject.Find("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName ("shape"+GameManager.Instance.btn+"3"));
 			GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("heart"+Random.Range(1,5)));
-			GameManager.Instance.change = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
+			GameManager.Instance.pattern = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
 		}
 		if(GameManager.Instance.btn == 4)
 		{
@@ -56,7 +56,7 @@ public class S7_Shape : MonoBehaviour
 
 			GameObject.Find("ashape").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("ashape").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName ("shape"+GameManager.Instance.btn+"4"));
 			GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().SetSprite(GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().Collection.GetSpriteIdByName ("paw"+Random.Range(1,5)));
-			GameManager.Instance.change = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
+			GameManager.Instance.pattern = GameObject.Find("sample9").GetComponent<tk2dTiledSprite>().spriteId;
 		}
 		// The stick only becomes draggable after it arrives, because drag_stick runs on
 		// completion.

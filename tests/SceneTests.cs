@@ -79,7 +79,7 @@ public class SceneTests
 		Assert.Equal("shape" + shape + shape, Play.sprite("ashape"));
 		Assert.Matches("^" + pattern + "[1-4]$", Play.sprite("sample9"));
 		Assert.Equal(width, Play.get<tk2dTiledSprite>("sample9").dimensions.x);
-		Assert.Equal(GameManager.Instance.change, Play.get<tk2dTiledSprite>("sample9").spriteId);
+		Assert.Equal(GameManager.Instance.pattern, Play.get<tk2dTiledSprite>("sample9").spriteId);
 	}
 
 	[Fact]
