@@ -6,7 +6,7 @@ public class Eating : MonoBehaviour {
 	
 	
 	private Vector3 screenPoint;
-	private Vector3 offset;
+	private Vector3 worldPoint;
 
 	private int i;
 
@@ -55,10 +55,10 @@ public class Eating : MonoBehaviour {
 				break;
 		}
 
-		// Pointer position in world units, handed to AddMask as the place to draw.
-		offset = Camera.main.ScreenToWorldPoint(new Vector3(	Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		fsScript.AddMask(offset.x,offset.y);
-		Debug.Log("value of x is "+offset.x );
+		// The bite is drawn where the pointer is.
+		worldPoint = Camera.main.ScreenToWorldPoint(new Vector3(	Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		fsScript.AddMask(worldPoint.x,worldPoint.y);
+		Debug.Log("value of x is "+worldPoint.x );
 		// The pointer stays hidden until Drag.OnMouseUp shows it again.
 		Cursor.visible = false;
 		if(ActionDownEvent!= null)
