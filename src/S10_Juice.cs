@@ -312,8 +312,8 @@ public class S10_Juice : MonoBehaviour {
 		if (GameManager.Instance.btn == 1) {
 			if (GameManager.Instance.fill1 || GameManager.Instance.fill2 || GameManager.Instance.fill3 || GameManager.Instance.fill4) {
 				layerHeight = layerHeight + 1;
-				// layerHeight is shared by all layers and never reset, so each new layer starts at the
-				// height the previous one reached. For example, if the first layer
+				// layerHeight is shared by all layers and never reset, so each new layer
+				// starts at the height the previous one reached. For example, if the first layer
 				// grows from 3 to 100, the next layer begins at 101 and keeps growing. The visible
 				// bands come from the older, shorter layers drawn in front of the newer, taller
 				// ones.
